@@ -79,7 +79,8 @@ public partial class Home : System.Web.UI.Page
         da2 = new SqlDataAdapter(s, con2);
         ds2 = new DataSet();
         da2.Fill(ds2, "Newest");
-        Label4.Text = ds2.Tables[0].Rows[0]["Name"].ToString();
+        if (ds2.Tables[0].Rows.Count > 0)
+            Label4.Text = ds2.Tables[0].Rows[0]["Name"].ToString();
         con2.Close();
     }
 }

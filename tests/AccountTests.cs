@@ -1,0 +1,30 @@
+using Xunit;
+
+public class AccountTests
+{
+    [Fact]
+    public void SignUpWithBirthDateFromCalendarLandsOnSignIn()
+    {
+        var browser = new Browser();
+        browser.SignUp("Signee");
+        Assert.Equal("SignIn.aspx", browser.Path);
+    }
+
+    [Fact]
+    public void SignInWelcomesMemberByFirstName()
+    {
+        var browser = new Browser();
+        browser.SignIn(browser.SignUp("Welcomed"));
+        Assert.Equal("Home.aspx", browser.Path);
+        Assert.Contains("Welcome, Welcomed", browser.Html);
+    }
+
+    [Fact]
+    public void WrongPasswordIsRefused()
+    {
+        var browser = new Browser();
+        browser.SignIn(browser.SignUp("Forgetful"), "not-the-password");
+        Assert.Equal("SignIn.aspx", browser.Path);
+        Assert.True(browser.Alerted("Login Failed"));
+    }
+}
