@@ -21,8 +21,8 @@
         <a href="Gallery.aspx">Gallery</a> | <a href="TopicTitle.aspx">Topic titles</a>
     </p>
     <p>Newest member: <asp:Label ID="Label4" runat="server" /></p>
-    <p>Last answered random topic: <asp:LinkButton ID="LinkButton5" runat="server" /></p>
-    <p>Last answered main topic: <asp:LinkButton ID="LinkButton4" runat="server" /></p>
+    <p>Last answered random topic: <asp:LinkButton ID="LinkButton5" runat="server" OnClick="LinkButton5_Click" /></p>
+    <p>Last answered main topic: <asp:LinkButton ID="LinkButton4" runat="server" OnClick="LinkButton4_Click" /></p>
 </form>
 </body>
 </html>

@@ -61,7 +61,7 @@ public partial class Home : System.Web.UI.Page
         if (ds1.Tables[0].Rows.Count > 0)
         {
             LinkButton4.Text = ds1.Tables[0].Rows[0]["TopicName"].ToString();
-            Session["RecentTopic"] = ds1.Tables[0].Rows[0]["TopicId"].ToString();
+            Session["RecentMainTopic"] = ds1.Tables[0].Rows[0]["TopicId"].ToString();
         }
         else
         {
@@ -69,6 +69,22 @@ public partial class Home : System.Web.UI.Page
         }
 
         
+    }
+    protected void LinkButton5_Click(object sender, EventArgs e)
+    {
+        OpenTopic("RecentTopic", "~/ShowTopicContent.aspx");
+    }
+    protected void LinkButton4_Click(object sender, EventArgs e)
+    {
+        OpenTopic("RecentMainTopic", "~/MainShowTopicContent.aspx");
+    }
+    void OpenTopic(string recent, string page)
+    {
+        if (Session[recent] != null)
+        {
+            Session["TopicId"] = Convert.ToInt32(Session[recent]);
+            Response.Redirect(page);
+        }
     }
     void BindData()
     {

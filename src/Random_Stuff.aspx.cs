@@ -33,7 +33,7 @@ public partial class Random_Stuff : System.Web.UI.Page, IRequiresSessionState
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
 
-        Response.Redirect("~/Create_New_Random.aspx");
+        Response.Redirect("~/Create_New.aspx");
 
     }
     private void BindData()
@@ -82,14 +82,14 @@ public partial class Random_Stuff : System.Web.UI.Page, IRequiresSessionState
 
     private void Show()
     {
-        Response.Redirect("~/RandomShowTopicContent.aspx");
+        Response.Redirect("~/ShowTopicContent.aspx");
     }
     protected void ImageButton8_Click(object sender, ImageClickEventArgs e)
     {
 
         if (uid != 0)
         {
-            Response.Redirect("~/Create_New_Random.aspx");
+            Response.Redirect("~/Create_New.aspx");
         }
         else
         {

@@ -30,7 +30,7 @@ public partial class ReplyTo : System.Web.UI.Page
             cmd.ExecuteNonQuery();
             con.Close();
             txtb1.Text = " ";
-            Response.Redirect("~/RandomShowTopicContent.aspx");
+            Response.Redirect("~/ShowTopicContent.aspx");
         }
         else if (UserId == 0)
             Response.Write("<script>alert('You should login first')</script>");

@@ -29,7 +29,7 @@ public partial class ShowRecentEach: System.Web.UI.Page, IRequiresSessionState
         con = new SqlConnection("server=forum-db.example; database=ForumProj; Integrated Security=true");
         con.Open();
 
-        da = new SqlDataAdapter("SELECT TopicId,max(CommentId) from TopicComments GROUP BY TopicId",con);
+        da = new SqlDataAdapter("SELECT TopicId,max(CommentId) from RandomTopicComments GROUP BY TopicId",con);
         ds = new DataSet();
         da.Fill(ds, "TopicComments");
         if (ds.Tables[0].Rows.Count > 0)

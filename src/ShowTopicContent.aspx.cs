@@ -61,7 +61,7 @@ public partial class ShowTopicContent : System.Web.UI.Page, IRequiresSessionStat
 
         if (ds.Tables[0].Rows.Count > 0)
         {
-            TopicNameLabel.Text += ds.Tables[0].Rows[0]["TopicName"].ToString();
+            TopicNameLabel.Text = ds.Tables[0].Rows[0]["TopicName"].ToString();
             Tbox2.Text = ds.Tables[0].Rows[0]["TopicContent"].ToString();
 
         }

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ReplyTo.aspx.cs" Inherits="ReplyTo" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Reply to a random topic</title></head>
+<body>
+<form id="form1" runat="server">
+    <h1>Reply to a random topic</h1>
+    <p><asp:Label ID="LabelReply" runat="server" /></p>
+    <p><asp:TextBox ID="txtb1" runat="server" TextMode="MultiLine" Rows="6" Columns="80" /></p>
+    <p><asp:ImageButton ID="ImageButton1" runat="server" AlternateText="Post reply" OnClick="ImageButton1_Click" /></p>
+    <p><a href="Home.aspx">Home</a></p>
+</form>
+</body>
+</html>
