@@ -56,9 +56,14 @@ public class Browser
         return Read(client.PostAsync(Path, body).Result);
     }
 
+    public byte[] Bytes(string path)
+    {
+        return client.GetByteArrayAsync(path).Result;
+    }
+
     public bool Alerted(string text)
     {
-        return Html.Contains("alert('" + text) || Html.Contains("alert('ERROR:" + text);
+        return Regex.IsMatch(Html, @"alert\('[^']*" + Regex.Escape(text));
     }
 
     Dictionary<string, string> FormFields()
