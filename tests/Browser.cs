@@ -56,11 +56,6 @@ public class Browser
         return Read(client.PostAsync(Path, body).Result);
     }
 
-    public byte[] Bytes(string path)
-    {
-        return client.GetByteArrayAsync(path).Result;
-    }
-
     public bool Alerted(string text)
     {
         return Regex.IsMatch(Html, @"alert\('[^']*" + Regex.Escape(text));
