@@ -39,6 +39,7 @@ public partial class Home : System.Web.UI.Page
                                  "WHERE CommentId = (SELECT MAX(CommentId) FROM RandomTopicComments))", con2);
         ds2 = new DataSet();
         da2.Fill(ds2, "Recent");
+        con2.Close();
         if (ds2.Tables[0].Rows.Count > 0)
         {
             LinkButton5.Text = ds2.Tables[0].Rows[0]["TopicName"].ToString();
@@ -58,6 +59,7 @@ public partial class Home : System.Web.UI.Page
                                  "WHERE CommentId = (SELECT MAX(CommentId) FROM MainTopicComments))", con1);
         ds1 = new DataSet();
         da1.Fill(ds1, "Recent");
+        con1.Close();
         if (ds1.Tables[0].Rows.Count > 0)
         {
             LinkButton4.Text = ds1.Tables[0].Rows[0]["TopicName"].ToString();

@@ -66,6 +66,7 @@ public partial class MainShowTopicContent : System.Web.UI.Page, IRequiresSession
         da.SelectCommand.Parameters.AddWithValue("@TopicId", id);
         ds = new DataSet();
         da.Fill(ds, "MainTopicsList");
+        con.Close();
 
         if (ds.Tables[0].Rows.Count > 0)
         {
@@ -85,6 +86,7 @@ public partial class MainShowTopicContent : System.Web.UI.Page, IRequiresSession
         da1.SelectCommand.Parameters.AddWithValue("@TopicId", id);
         ds1 = new DataSet();
         da1.Fill(ds1, "CommentContent");
+        con1.Close();
         if (ds1.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds1.Tables[0];

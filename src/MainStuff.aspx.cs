@@ -40,6 +40,7 @@ public partial class MainStuff : System.Web.UI.Page
         da = new SqlDataAdapter("SELECT rt.TopicId as TopicId, rt.TopicName as TopicName, rt.UserId, u.UserId, concat(u.UserFirstName,' ',u.UserLastName) as UserName FROM MainTopicsList as rt, UserRegInfo as u WHERE rt.UserId = u.UserId", con);
         ds = new DataSet();
         da.Fill(ds, "MainTopicList");
+        con.Close();
         if (ds.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds.Tables[0];

@@ -31,6 +31,7 @@ public partial class Members : System.Web.UI.Page, IRequiresSessionState
         da = new SqlDataAdapter("SELECT UserFirstName as User_Name, ImgPath FROM UserRegInfo ORDER BY UserFirstName", con);
         ds = new DataSet();
         da.Fill(ds, "MemberList");
+        con.Close();
         if (ds.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds.Tables[0];

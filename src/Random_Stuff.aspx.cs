@@ -45,6 +45,7 @@ public partial class Random_Stuff : System.Web.UI.Page, IRequiresSessionState
         da = new SqlDataAdapter("SELECT rt.TopicId as TopicId, rt.TopicName as TopicName, rt.UserId, u.UserId, concat(u.UserFirstName,' ',u.UserLastName) as UserName FROM RandomTopicsList as rt, UserRegInfo as u WHERE rt.UserId = u.UserId", con);
         ds = new DataSet();
         da.Fill(ds, "RandomTopicsList");
+        con.Close();
 
         if (ds.Tables[0].Rows.Count > 0)
         {

@@ -29,6 +29,7 @@ public partial class Search: System.Web.UI.Page, IRequiresSessionState
         da.SelectCommand.Parameters.AddWithValue("@TopicName", TextBox2.Text);
         ds = new DataSet();
         da.Fill(ds, "TopicSearch");
+        con.Close();
         if (ds.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds.Tables[0];
@@ -52,6 +53,7 @@ public partial class Search: System.Web.UI.Page, IRequiresSessionState
         da.SelectCommand.Parameters.AddWithValue("@UserFirstName", TextBox1.Text);
         ds = new DataSet();
         da.Fill(ds, "NameSearch");
+        con.Close();
         if (ds.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds.Tables[0];

@@ -32,6 +32,7 @@ public partial class ShowRecentEach: System.Web.UI.Page, IRequiresSessionState
         da = new SqlDataAdapter("SELECT TopicId,max(CommentId) from RandomTopicComments GROUP BY TopicId",con);
         ds = new DataSet();
         da.Fill(ds, "TopicComments");
+        con.Close();
         if (ds.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds.Tables[0];

@@ -58,6 +58,7 @@ public partial class ShowTopicContent : System.Web.UI.Page, IRequiresSessionStat
         da.SelectCommand.Parameters.AddWithValue("@TopicId", id);
         ds = new DataSet();
         da.Fill(ds, "RandomTopicsList");
+        con.Close();
 
         if (ds.Tables[0].Rows.Count > 0)
         {
@@ -78,6 +79,7 @@ public partial class ShowTopicContent : System.Web.UI.Page, IRequiresSessionStat
         da1.SelectCommand.Parameters.AddWithValue("@TopicId", id);
         ds1 = new DataSet();
         da1.Fill(ds1, "CommentContent");
+        con1.Close();
         if (ds1.Tables[0].Rows.Count > 0)
         {
             GridView1.DataSource = ds1.Tables[0];

@@ -28,6 +28,7 @@ public partial class SignIn : System.Web.UI.Page
         da.SelectCommand.Parameters.AddWithValue("@Password", this.PassTextBox.Text);
         ds = new DataSet();
         da.Fill(ds, "UserAccessInfo");
+        con.Close();
 
         if (ds.Tables[0].Rows.Count > 0)
         {

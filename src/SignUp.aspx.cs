@@ -25,6 +25,7 @@ public partial class SignUp  : System.Web.UI.Page, IRequiresSessionState
     int id;
     string imgname = "Default";
     string imgpath = "~/App_Themes/no-profile-image.png";
+    static readonly object SignUpLock = new object();
     protected void Page_Load(object sender, EventArgs e)
     {
         Calendar1.Visible = false;
@@ -54,29 +55,34 @@ public partial class SignUp  : System.Web.UI.Page, IRequiresSessionState
         else if (FemaleRadioButton2.Checked == true)
             gender = "F";
 
-        con = new SqlConnection("server=forum-db.example; database=ForumProj; Integrated Security=true;");
-        con.Open();
-        cmd = new SqlCommand(" INSERT INTO UserRegInfo values (@FirstName,@LastName,@Gender,@Address,@Phone,@DOB,@RegDate,@ImgName,@ImgPath)", con);
-        cmd.Parameters.AddWithValue("@FirstName", FirstNameTextBox.Text);
-        cmd.Parameters.AddWithValue("@LastName", LastNameTextBox.Text);
-        cmd.Parameters.AddWithValue("@Gender", gender ?? "");
-        cmd.Parameters.AddWithValue("@Address", AddressTextBox.Text);
-        cmd.Parameters.AddWithValue("@Phone", Convert.ToInt64(PhoneTextBox.Text));
-        cmd.Parameters.AddWithValue("@DOB", Convert.ToDateTime(DOBTextBox.Text));
-        cmd.Parameters.AddWithValue("@RegDate", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
-        cmd.Parameters.AddWithValue("@ImgName", imgname);
-        cmd.Parameters.AddWithValue("@ImgPath", imgpath);
-        cmd.ExecuteNonQuery();
-        con.Close();
+        // One sign-up at a time, so that max(UserId) is the row this one inserted.
+        lock (SignUpLock)
+        {
+            con = new SqlConnection("server=forum-db.example; database=ForumProj; Integrated Security=true;");
+            con.Open();
+            cmd = new SqlCommand(" INSERT INTO UserRegInfo values (@FirstName,@LastName,@Gender,@Address,@Phone,@DOB,@RegDate,@ImgName,@ImgPath)", con);
+            cmd.Parameters.AddWithValue("@FirstName", FirstNameTextBox.Text);
+            cmd.Parameters.AddWithValue("@LastName", LastNameTextBox.Text);
+            cmd.Parameters.AddWithValue("@Gender", gender ?? "");
+            cmd.Parameters.AddWithValue("@Address", AddressTextBox.Text);
+            cmd.Parameters.AddWithValue("@Phone", Convert.ToInt64(PhoneTextBox.Text));
+            cmd.Parameters.AddWithValue("@DOB", Convert.ToDateTime(DOBTextBox.Text));
+            cmd.Parameters.AddWithValue("@RegDate", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
+            cmd.Parameters.AddWithValue("@ImgName", imgname);
+            cmd.Parameters.AddWithValue("@ImgPath", imgpath);
+            cmd.ExecuteNonQuery();
+            con.Close();
 
-        con2 = new SqlConnection("server=forum-db.example; database=ForumProj; Integrated Security=true;");
-        con2.Open();
+            con2 = new SqlConnection("server=forum-db.example; database=ForumProj; Integrated Security=true;");
+            con2.Open();
 
-        da2 = new SqlDataAdapter("select max(UserId) as ID from UserRegInfo", con2);
-        ds2 = new DataSet();
-        da2.Fill(ds2, "ID");
+            da2 = new SqlDataAdapter("select max(UserId) as ID from UserRegInfo", con2);
+            ds2 = new DataSet();
+            da2.Fill(ds2, "ID");
+            con2.Close();
 
-        id = int.Parse(ds2.Tables[0].Rows[0]["ID"].ToString());
+            id = int.Parse(ds2.Tables[0].Rows[0]["ID"].ToString());
+        }
 
 
         con1 = new SqlConnection("server=forum-db.example; database=ForumProj; Integrated Security=true;");

@@ -25,10 +25,16 @@ public partial class UploadImage : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (string.IsNullOrEmpty((string)Session["UID"]))
+        {
+            Response.Write("<script>alert('Please Login...')</script>");
+            return;
+        }
         string savepath = Server.MapPath("~/App_Themes/UploadedImages/");
         if (ProfilePicUpload.HasFile)
         {
-            string fn = ProfilePicUpload.FileName;
+            // The member's id keeps two members' files of the same name apart.
+            string fn = id + "_" + ProfilePicUpload.FileName;
             String FNExt = System.IO.Path.GetExtension(ProfilePicUpload.FileName);
 
             String fileExt = FNExt.ToLower();

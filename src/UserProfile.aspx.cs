@@ -78,6 +78,7 @@ public partial class UserProfile : System.Web.UI.Page
         da2.Fill(ds2, "RTC");
         da3.Fill(ds3, "MTL");
         da4.Fill(ds4, "MTC");
+        con1.Close();
 
         if (ds1.Tables[0].Rows.Count > 0)
             p1 = Convert.ToInt32(ds1.Tables[0].Rows[0]["TopicId"]);
@@ -206,7 +207,7 @@ public partial class UserProfile : System.Web.UI.Page
         da11 = new SqlDataAdapter("SELECT Status FROM UserProfileInfo WHERE UserId=" + id + "", con8);
         ds11 = new DataSet();
         da11.Fill(ds11, "Status");
-        if (ds11.Tables[0].Rows.Count > 0 && ds11.Tables[0].Rows[0]["Status"].ToString() != " ")
+        if (ds11.Tables[0].Rows.Count > 0 && ds11.Tables[0].Rows[0]["Status"].ToString().Trim() != "")
             Label7.Text = ds11.Tables[0].Rows[0]["Status"].ToString();
         else
             Label7.Text = "No Status Set";

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 public class AccountTests
@@ -26,5 +28,14 @@ public class AccountTests
         browser.SignIn(browser.SignUp("Forgetful"), "not-the-password");
         Assert.Equal("SignIn.aspx", browser.Path);
         Assert.True(browser.Alerted("Login Failed"));
+    }
+
+    [Fact]
+    public void MembersSigningUpAtOnceEachSignInAsThemselves()
+    {
+        var names = Enumerable.Range(0, 8).Select(i => "Together" + (char)('A' + i)).ToArray();
+        var emails = names.Select(name => Task.Run(() => new Browser().SignUp(name))).ToArray();
+        for (int i = 0; i < names.Length; i++)
+            Assert.Contains("Welcome, " + names[i] + "<", new Browser().SignIn(emails[i].Result).Html);
     }
 }

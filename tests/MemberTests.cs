@@ -73,7 +73,10 @@ public class MemberTests
         Assert.Equal("UserProfile.aspx", member.Path);
         string src = Regex.Match(member.Html, "<img[^>]*src=\"([^\"]*" + file + ")\"").Groups[1].Value;
         Assert.NotEmpty(src);
-        new Browser().Get(src);
+        var other = Browser.Member("Namesake");
+        other.Get("UploadImage.aspx");
+        other.Upload("Button1", "ProfilePicUpload", file, new byte[] { 71, 73, 70 });
+        Assert.NotEqual("GIF", new Browser().Get(src));
     }
 
     [Fact]
@@ -86,6 +89,11 @@ public class MemberTests
         member.Get("UploadImage.aspx");
         member.Submit(("Button1", "Upload"));
         Assert.Contains("Select an image first", member.Html);
+        var guest = new Browser();
+        guest.Get("UploadImage.aspx");
+        guest.Upload("Button1", "ProfilePicUpload", "guest.png", Png);
+        Assert.Equal("UploadImage.aspx", guest.Path);
+        Assert.True(guest.Alerted("Please Login..."));
     }
 
     [Fact]
