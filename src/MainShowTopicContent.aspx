@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="MainShowTopicContent.cs" Inherits="MainShowTopicContent" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="MainShowTopicContent.aspx.cs" Inherits="MainShowTopicContent" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Main topic</title></head>
