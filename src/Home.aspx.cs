@@ -90,11 +90,9 @@ public partial class Home : System.Web.UI.Page
     }
     void BindData()
     {
-        string s;
         con2 = new SqlConnection("server=IXVALIX-PC; database=ForumProj; Integrated Security=true");
-        s = "SELECT concat(UserFirstName, + ' ' + UserLastname) AS Name FROM UserRegInfo " +
-            "WHERE USerId = (SELECT Max(UserId) FROM UserRegInfo);";
-        da2 = new SqlDataAdapter(s, con2);
+        da2 = new SqlDataAdapter("SELECT concat(UserFirstName, + ' ' + UserLastname) AS Name FROM UserRegInfo " +
+            "WHERE USerId = (SELECT Max(UserId) FROM UserRegInfo);", con2);
         ds2 = new DataSet();
         da2.Fill(ds2, "Newest");
         if (ds2.Tables[0].Rows.Count > 0)

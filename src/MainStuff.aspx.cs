@@ -10,7 +10,6 @@ public partial class MainStuff : System.Web.UI.Page
     SqlDataAdapter da;
     DataSet ds;
     int uid, tid;
-    int _id;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -30,7 +29,7 @@ public partial class MainStuff : System.Web.UI.Page
     {
         if (uid != 0)
             Response.Redirect("~/CreateNewMain.aspx");
-        else if ((uid == 0))
+        else if (uid == 0)
             Response.Write("<script>alert('You should login first')</script>");
     }
     private void BindData()
@@ -58,8 +57,7 @@ public partial class MainStuff : System.Web.UI.Page
     }
     protected void GridView1_OnRowCommand(object sender, GridViewCommandEventArgs e)
     {
-        _id = Convert.ToInt32(e.CommandArgument);
-        Session["TopicId"] = _id;
+        Session["TopicId"] = Convert.ToInt32(e.CommandArgument);
         if (e.CommandName == "Show")
             Show();
     }

@@ -11,7 +11,6 @@ using System.Web.SessionState;
 
 public partial class Random_Stuff : System.Web.UI.Page, IRequiresSessionState
 {
-    int _id;
     int uid;
     SqlConnection con;
     SqlDataAdapter da;
@@ -72,8 +71,7 @@ public partial class Random_Stuff : System.Web.UI.Page, IRequiresSessionState
  
     protected void GridView1_OnRowCommand(object sender, GridViewCommandEventArgs e)
     {
-        _id = Convert.ToInt32(e.CommandArgument);
-        Session["TopicId"] = _id;
+        Session["TopicId"] = Convert.ToInt32(e.CommandArgument);
         if (e.CommandName == "Show")
         {
             Show();

@@ -35,9 +35,7 @@ public partial class UploadImage : System.Web.UI.Page
         {
             // The member's id keeps two members' files of the same name apart.
             string fn = id + "_" + ProfilePicUpload.FileName;
-            String FNExt = System.IO.Path.GetExtension(ProfilePicUpload.FileName);
-
-            String fileExt = FNExt.ToLower();
+            String fileExt = System.IO.Path.GetExtension(ProfilePicUpload.FileName).ToLower();
 
             // Check extension
             switch (fileExt)
