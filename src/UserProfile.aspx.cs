@@ -52,7 +52,7 @@ public partial class UserProfile : System.Web.UI.Page
         con.Open();
         da = new SqlDataAdapter("Select ImgPath FROM UserRegInfo where UserId= " + id + "",con);
         ds = new DataSet();
-        da.Fill(ds, "XI");
+        da.Fill(ds, "ProfilePic");
 
         ProfilePicGrid.DataSource = ds.Tables[0];
         ProfilePicGrid.DataBind();
